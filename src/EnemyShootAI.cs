@@ -33,13 +33,13 @@ public class EnemyShootAI : MonoBehaviour
             {
                 // Если пиратский корабль справа
                 isShootingFromRight = true;
-                shotPosition = shotPositionLeft.position;
+                shotPosition = shotPositionRight.position;
             }
             else
             {
                 // Если пиратский корабль слева
                 isShootingFromRight = false;
-                shotPosition = shotPositionRight.position;
+                shotPosition = shotPositionLeft.position;
             }
 
             // Fires only when the first collider hit on that side is the pirate ship, so anything
